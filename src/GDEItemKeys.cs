@@ -1,6 +1,3 @@
-using GameDataEditor;
-using System.CodeDom.Compiler;
-
 namespace GameDataEditor
 {
 	/// <summary>

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using GameDataEditor;
-using System.CodeDom.Compiler;
 
 namespace GameDataEditor
 {
