@@ -5,14 +5,12 @@ namespace GameDataEditor
 	public class GDEWeaponComponentData : IGDEData
 	{
 		public GDEWeaponComponentData()
-			: base()
 		{
 			// An empty key makes every saved field key start with "_", for example "_Id".
 			_key = string.Empty;
 		}
 
 		public GDEWeaponComponentData( string key )
-			: base()
 		{
 			_key = key;
 		}
